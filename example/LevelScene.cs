@@ -30,6 +30,7 @@ public static class LevelScene
 
 		GameObject playerCam = new GameObject("PlayerCam");
 		playerCam.AddComponent<FlightView>();
+		CameraFollow follow = playerCam.AddComponent<CameraFollow>();
 		gameUI.cMainCamera = Child(playerCam, "cMainCamera", true);
 		gameUI.cMainCamera.AddComponent<Camera>();
 
@@ -65,6 +66,11 @@ public static class LevelScene
 		hundlr.playerPos = new GameObject("PlayerPos");
 		hundlr.playerPos.transform.position = new Vector3(20, 0, 30);
 		hundlr.joystick1 = joyStick;
+
+		follow.target = follow.target1 = game.Man.transform;
+		follow.target2 = jet.transform;
+		follow.target3 = game.Man2.transform;
+		follow.offset = new Vector3(0, 3, -8);
 	}
 
 	static GameObject Man(string name, GameObject jumpButton, GameObject jumpButton1, GameObject joyStick)
