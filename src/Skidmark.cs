@@ -16,16 +16,14 @@ public class Skidmark : MonoBehaviour
 	
 	void Update()
 	{
-		skidobjects.SetActive(true);
-		SkidSmokes.SetActive(true);
-		
 		if(tostop)
 		{
 			tostop = false;
 		}
 		if(isTrue)
 		{
-			
+			skidobjects.SetActive(true);
+			SkidSmokes.SetActive(true);
 		}
 	}
 	

@@ -53,4 +53,18 @@ public class LevelTests
 		Scene.Do("wait 0.02");
 		Assert.Equal(playerPos + new Vector3(0, 3, -8), rig.position);
 	}
+
+	[Fact]
+	public void SkidMarksShowForFourSeconds()
+	{
+		Scene.Start(1);
+		Scene.Do("wait 1");
+		Assert.False(Scene.Shown("skidobjects") || Scene.Shown("SkidSmokes"));
+		Scene.Do("click Jet ShowSkidMarks", "wait 0.02");
+		Assert.True(Scene.Shown("skidobjects") && Scene.Shown("SkidSmokes"));
+		Scene.Do("wait 4");
+		Assert.False(Scene.Shown("skidobjects") || Scene.Shown("SkidSmokes"));
+		Scene.Do("wait 1");
+		Assert.False(Scene.Shown("skidobjects") || Scene.Shown("SkidSmokes"));
+	}
 }
