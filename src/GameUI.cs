@@ -326,6 +326,9 @@ public class GameUI : MonoBehaviour {
         Speed_Panel.gameObject.SetActive(true);
     }
     public void Main_Button() {
+        if (GlobalScripts.soundBool) {
+            AudioListener.volume = 1;
+        }
         Time.timeScale = 1;
         GlobalScripts.Mode = 0;
         Application.LoadLevel("LevelSelect");
@@ -359,9 +362,17 @@ public class GameUI : MonoBehaviour {
         GlobalScripts.Levelsuccesflag = false;
         GlobalScripts.LanddingSuccesFlag = false;
         GlobalScripts.landdingfindFlag = false;
+        if (GlobalScripts.soundBool) {
+            AudioListener.volume = 1;
+        }
+        Time.timeScale = 1;
         Application.LoadLevel("Loading");
     }
     public void Menu_Button() {
+        if (GlobalScripts.soundBool) {
+            AudioListener.volume = 1;
+        }
+        Time.timeScale = 1;
         Application.LoadLevel(0);
     }
     public void Showdead() {

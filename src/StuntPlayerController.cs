@@ -55,7 +55,7 @@ public class StuntPlayerController : MonoBehaviour
 			Player.GetComponent<CharacterController>().Move(Player.transform.forward * jumpForward * Time.deltaTime);                      
 			JumpButton.SetActive(false);
 			Invoke("WaitMethod",1.5f);
-			Player.transform.animation.CrossFade("idle", 0.1f);        
+			Player.transform.animation.CrossFadeQueued("idle", 0.1f);        
 			GameObject.Find("PlayerCam").SendMessageUpwards("ChangeTarget1");
 		}
 		else
@@ -64,7 +64,7 @@ public class StuntPlayerController : MonoBehaviour
 			Player.transform.animation.CrossFade("walk",0.1f);                                        
 			Player.GetComponent<CharacterController>().transform.Translate(Player.transform.up * Time.deltaTime* jumpHeight);           
 			Player.GetComponent<CharacterController>().Move(Player.transform.forward * jumpForward * Time.deltaTime);                      
-			JumpButton.SetActive(false);
+			(GlobalScripts.CurrLevelIndex == 4 ? JumpButton1 : JumpButton).SetActive(false);
 			Invoke("WaitMethod",1.5f);
 		}
 		

@@ -362,6 +362,8 @@ namespace UnityEngine
 		string playing;
 
 		public void CrossFade(string animation, float fadeLength) => playing = animation;
+		// With no clip lengths here, the playing clip never ends, so a queued one starts only when none plays.
+		public void CrossFadeQueued(string animation, float fadeLength) => playing ??= animation;
 		public bool IsPlaying(string name) => playing == name;
 	}
 

@@ -108,18 +108,24 @@ public class GameUITests
 	public void ReplayAndMenuButtons()
 	{
 		Scene.Start(2);
-		Scene.Do("wait 1", "set Levelsuccesflag true", "set LanddingSuccesFlag true", "set landdingfindFlag true", "click UI Replay_Button");
+		Scene.Do("wait 1", "set Levelsuccesflag true", "wait 0.02", "set LanddingSuccesFlag true", "set landdingfindFlag true", "click UI Replay_Button");
 		Assert.Equal("Loading", Application.requestedLevel);
 		Assert.False(GlobalScripts.Levelsuccesflag || GlobalScripts.LanddingSuccesFlag || GlobalScripts.landdingfindFlag);
 		Assert.Equal(2, GlobalScripts.CurrLevelIndex);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(1, AudioListener.volume);
 
-		Scene.Do("click UI Main_Button");
+		Scene.Start(2);
+		Scene.Do("wait 1", "set Levelsuccesflag true", "wait 0.02", "click UI Main_Button");
 		Assert.Equal("LevelSelect", Application.requestedLevel);
+		Assert.Equal(1, AudioListener.volume);
 		Assert.False(Program.Do("wait 0.02"));
 
 		Scene.Start(2);
-		Scene.Do("click UI Menu_Button");
+		Scene.Do("wait 21", "key Escape", "click UI Menu_Button");
 		Assert.Equal(0, Application.requestedLevel);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(1, AudioListener.volume);
 	}
 
 	[Fact]

@@ -26,6 +26,7 @@ public class ScriptTests
 		Assert.True(Scene.Shown("JumpButton1"));
 		GameObject man2 = GameObject.Find("Man2");
 		Scene.Do("click Man2 StartPlayer");
+		Assert.False(Scene.Shown("JumpButton1"));
 		Assert.Equal(9000 * 0.02f, man2.transform.position.y, 0.01);
 		Assert.Equal((10 + 7000) * 0.02f, man2.transform.position.z, 0.01);
 	}
