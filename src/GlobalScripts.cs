@@ -1,4 +1,3 @@
-using System.Runtime;
 using UnityEngine;
 /// <summary>
 /// Static fields live for the whole run, so loading a scene does not reset them; each value stays
@@ -27,7 +26,7 @@ public static class GlobalScripts
 	/// <summary>
 	/// With no initializer, this starts as GameReady, the enum's zero value.
 	/// </summary>
-	public static GlobalScripts.GameState gameState;
+	public static GameState gameState;
 	/// <summary>
 	/// Null until a failure message is assigned.
 	/// </summary>
