@@ -77,7 +77,7 @@ public class GameUI : MonoBehaviour {
     private bool isWinShow = false;
 
 
-    #region ObField
+    #region Awake and Start
     private static bool ads = true;
 
     void Awake(){
@@ -116,21 +116,16 @@ public class GameUI : MonoBehaviour {
     /// "00:00".
     /// </summary>
     string GetTimeString(float sec) {
-        string time = "00:00:00";
         int min = (int)sec / 60;
         int second = (int)sec - (min * 60);
-        int mill = (int)((sec - (int)sec) * 100);
         string str1, str2;
-        string m1 = mill.ToString();
-        if (mill < 10)
-            m1 = "0" + mill.ToString();
         str2 = second.ToString();
         if (second < 10)
             str2 = "0" + second.ToString();
         str1 = min.ToString();
         if (min < 10)
             str1 = "0" + min.ToString();
-        time = str1 + ":" + str2;
+        string time = str1 + ":" + str2;
         timeUILabel.text = time;
         return time;
     }
@@ -156,7 +151,7 @@ public class GameUI : MonoBehaviour {
         // Eases the bar toward the remaining share of total enemy health. For example, 50 of 1*100
         // gives 0.5. StartLevel sets initEnemyCount to at least 1, which keeps the divisor
         // non-zero.
-        enemy_healthbar.fillAmount = Mathf.Lerp(enemy_healthbar.fillAmount, (float)(GlobalScripts.currEnemyHealth) / (float)(GlobalScripts.initEnemyCount*100), Time.deltaTime);
+        enemy_healthbar.fillAmount = Mathf.Lerp(enemy_healthbar.fillAmount, (float)GlobalScripts.currEnemyHealth / (GlobalScripts.initEnemyCount*100), Time.deltaTime);
 
         if (GlobalScripts.Mode == 2) {
             GlobalScripts.focusShowflag = true;
